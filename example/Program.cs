@@ -1,0 +1,31 @@
+// The host's part: creates the kernel and the plug-in's classes, and calls them.
+// Usage: count name path arguments [processors…]; with fewer values the list doesn't fit.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using TorneTec.Hbc.Data.Management;
+using torneTec.EIF.Datamanager.Exporter.Tool.Entities;
+using torneTec.EIF.Datamanager.Exporter.Tool.Generator;
+
+var kernel = new Access();
+var info = new InitializationInfo(kernel, kernel);
+var generator = new ExporterToolGenerator(info);
+var tool = new ExporterTool(info);
+IList list = args.Length < 4 ? args[1..] : new ArrayList { args[1], args[4..], true, args[2], args[3] };
+
+foreach (var obj in generator.GenerateMultiple1(int.Parse(args[0]), list))
+{
+    var processors = kernel.DataAspect.GetDataAccessor<IList<string>>("Processors").GetValue(obj);
+    Console.WriteLine($"Name: {kernel.DataAspect.GetDataAccessor<string>("Name").GetValue(obj)}; " +
+        $"Processors: {(processors == null ? "" : string.Join(",", processors))}; " +
+        $"Enabled: {kernel.DataAspect.GetDataAccessor<bool>("Enabled").GetValue(obj)}; " +
+        $"ApplicationPath: {tool.ApplicationPath(null).GetValue(obj)}; ApplicationArgs: {tool.ApplicationArgs(null).GetValue(obj)}");
+    try
+    {
+        tool.ApplicationPath(null).SetValue(obj, "changed");
+    }
+    catch (InvalidOperationException e)
+    {
+        Console.WriteLine($"Setting ApplicationPath refused: {e.Message}");
+    }
+}
