@@ -13,16 +13,20 @@ var generator = new ExporterToolGenerator(info);
 var tool = new ExporterTool(info);
 IList list = args.Length < 4 ? args[1..] : new ArrayList { args[1], args[4..], true, args[2], args[3] };
 
+var name = kernel.DataAspect.GetDataAccessor<string>("Name");
+var processors = kernel.DataAspect.GetDataAccessor<IList<string>>("Processors");
+var enabled = kernel.DataAspect.GetDataAccessor<bool>("Enabled");
+var path = tool.ApplicationPath(null);
+var arguments = tool.ApplicationArgs(null);
+
 foreach (var obj in generator.GenerateMultiple1(int.Parse(args[0]), list))
 {
-    var processors = kernel.DataAspect.GetDataAccessor<IList<string>>("Processors").GetValue(obj);
-    Console.WriteLine($"Name: {kernel.DataAspect.GetDataAccessor<string>("Name").GetValue(obj)}; " +
-        $"Processors: {(processors == null ? "" : string.Join(",", processors))}; " +
-        $"Enabled: {kernel.DataAspect.GetDataAccessor<bool>("Enabled").GetValue(obj)}; " +
-        $"ApplicationPath: {tool.ApplicationPath(null).GetValue(obj)}; ApplicationArgs: {tool.ApplicationArgs(null).GetValue(obj)}");
+    var stored = processors.GetValue(obj);
+    Console.WriteLine($"Name: {name.GetValue(obj)}; Processors: {(stored == null ? "" : string.Join(",", stored))}; " +
+        $"Enabled: {enabled.GetValue(obj)}; ApplicationPath: {path.GetValue(obj)}; ApplicationArgs: {arguments.GetValue(obj)}");
     try
     {
-        tool.ApplicationPath(null).SetValue(obj, "changed");
+        path.SetValue(obj, "changed");
     }
     catch (InvalidOperationException e)
     {
