@@ -26,7 +26,7 @@ namespace torneTec.EIF.Datamanager.Exporter.Tool.Generator
         /// <summary>
         /// Position order here must match the casts and the SetValue calls in Generate1.
         /// </summary>
-        static Type[][] ParemeterSets =
+        static Type[][] ParameterSets =
         {
             new Type[]
             {typeof(string), typeof(System.Collections.Generic.IList<string>), typeof(bool), typeof(string), typeof(string)}
@@ -86,7 +86,7 @@ namespace torneTec.EIF.Datamanager.Exporter.Tool.Generator
 
             // A result of 0 means args matched the single parameter set: name, processor list,
             // enabled flag, path, arguments.
-            var result = ArgumentParser.CheckArgumentSchema(args, ParemeterSets);
+            var result = ArgumentParser.CheckArgumentSchema(args, ParameterSets);
             if (result == 0)
             {
                 param1 = (string)args[0];
