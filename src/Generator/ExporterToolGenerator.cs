@@ -73,40 +73,40 @@ namespace torneTec.EIF.Datamanager.Exporter.Tool.Generator
         public IObjectBase Generate1(IList args)
         {
             var ret = (IObjectBase)null;
-            var generate = false;
+            var argsMatch = false;
 
             //Set Params
-            string param1 = "";
+            string name = "";
             // Defaults are only placeholders; they are never written, because values are set only
             // after a schema match.
-            IList<string> param2 = null;
-            Boolean param3 = false;
-            string param4 = "";
-            string param5 = "";
+            IList<string> processors = null;
+            Boolean enabled = false;
+            string applicationPath = "";
+            string applicationArgs = "";
 
             // A result of 0 means args matched the single parameter set: name, processor list,
             // enabled flag, path, arguments.
             var result = ArgumentParser.CheckArgumentSchema(args, ParameterSets);
             if (result == 0)
             {
-                param1 = (string)args[0];
-                param2 = (IList<string>)args[1];
-                param3 = (Boolean)args[2];
-                param4 = (string)args[3];
-                param5 = (string)args[4];
-                generate = true;
+                name = (string)args[0];
+                processors = (IList<string>)args[1];
+                enabled = (Boolean)args[2];
+                applicationPath = (string)args[3];
+                applicationArgs = (string)args[4];
+                argsMatch = true;
             }
 
             // An object is generated even when the arguments do not match the schema; it is then
             // returned without any values set.
             ret = gen.Generate();
-            if (generate)
+            if (argsMatch)
             {
-                datName.SetValue(ret, param1);
-                datProcessors.SetValue(ret, param2);
-                datEnabled.SetValue(ret, param3);
-                datApplicationPath.SetValue(ret, param4);
-                datApplicationArgs.SetValue(ret, param5);
+                datName.SetValue(ret, name);
+                datProcessors.SetValue(ret, processors);
+                datEnabled.SetValue(ret, enabled);
+                datApplicationPath.SetValue(ret, applicationPath);
+                datApplicationArgs.SetValue(ret, applicationArgs);
             }
 
             return ret;
