@@ -29,7 +29,7 @@ namespace torneTec.EIF.Datamanager.Exporter.Tool.Generator
         static Type[][] ParameterSets =
         {
             new Type[]
-            {typeof(string), typeof(System.Collections.Generic.IList<string>), typeof(bool), typeof(string), typeof(string)}
+            {typeof(string), typeof(IList<string>), typeof(bool), typeof(string), typeof(string)}
         };
         #endregion Fields
 
@@ -72,7 +72,7 @@ namespace torneTec.EIF.Datamanager.Exporter.Tool.Generator
 
         public IObjectBase Generate1(IList args)
         {
-            var ret = (IObjectBase)null;
+            IObjectBase ret = null;
             var argsMatch = false;
 
             //Set Params
